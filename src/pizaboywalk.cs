@@ -1,0 +1,36 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+public class pizaboywalk : MonoBehaviour
+{
+	public GameObject gamecontrols;
+
+	private void Start()
+	{
+		base.StartCoroutine("abc");
+	}
+
+	private void Update()
+	{
+	}
+
+	private IEnumerator abc()
+	{
+		// These scenes skip the 8-second walk almost at once.
+		if (Application.loadedLevel == 4 || Application.loadedLevel == 7 || Application.loadedLevel == 11 || Application.loadedLevel == 14 || Application.loadedLevel == 17)
+		{
+			yield return new WaitForSeconds(0.001f);
+		}
+		else
+		{
+			yield return new WaitForSeconds(8f);
+		}
+		// Destroy takes effect at end of frame, so the lines below still run.
+		UnityEngine.Object.Destroy(base.transform.gameObject);
+		GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar2");
+        (GameObject.FindWithTag("Player").GetComponent(typeof(Rotation)) as Rotation).enabled = true;
+		this.gamecontrols.SetActive(true);
+		yield break;
+	}
+}

@@ -17,7 +17,7 @@ public class TimeTests
 			timer.timeTM = new GameObject("timeTM").AddComponent<TextMesh>();
 		};
 		Application.LoadLevel(9);
-		for (int i = 0; i <= 32 * 3; i++)
+		for (int i = 0; i < 32 * 3; i++)
 		{
 			PlayerLoop.Frame();
 		}

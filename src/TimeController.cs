@@ -104,6 +104,21 @@ public class TimeController : MonoBehaviour
                     hit.collider.gameObject.SetActive(false);
                     StartCoroutine("fixcran");   
                 }
+
+                // The digger icon starts the first wall's ride, then the second, once each.
+                if (hit.collider.gameObject == diggerIcon)
+                {
+                    if (!digCount)
+                    {
+                        digCount = true;
+                        StartCoroutine("diger");
+                    }
+                    else if (!digCount2)
+                    {
+                        digCount2 = true;
+                        StartCoroutine("diger2");
+                    }
+                }
             }
 
 		}

@@ -4,6 +4,13 @@ public class targetflow : MonoBehaviour
 {
 	public Transform target;
 
+	// Where the camera's messages point it, as the scene hands them.
+	public Transform tar;
+
+	public Transform tar2;
+
+	public Transform changeTar;
+
 	private void Start()
 	{
 	}
@@ -12,5 +19,20 @@ public class targetflow : MonoBehaviour
 	{
 		// Follows the target on x and z while keeping its own height.
 		base.transform.position = new Vector3(this.target.transform.position.x, base.transform.position.y, this.target.transform.position.z);
+	}
+
+	private void SetTar()
+	{
+		this.target = this.tar;
+	}
+
+	private void SetTar2()
+	{
+		this.target = this.tar2;
+	}
+
+	private void ChangeTarget()
+	{
+		this.target = this.changeTar;
 	}
 }

@@ -113,6 +113,12 @@ public static class Scenes
 				Scenes.Add("gangster", typeof(Animation), typeof(CharterScript1)).transform.parent = Scenes.Obj("van").transform;
 				Scenes.Add("vandoor", typeof(Animation)).tag = "vandoor";
 				Scenes.Mute("gangster", "vandoor");
+				Scenes.Add("s", typeof(AudioSource), typeof(s));
+				Scenes.Add("t", typeof(Renderer)).GetComponent<Renderer>().materials = Enumerable.Range(0, 11).Select(i => new Material()).ToArray();
+				Scenes.Add("shift", typeof(shift));
+				Scenes.Add("asdasdasd", typeof(BoxCollider), typeof(asdasdasd));
+				Scenes.Add("water");
+				Scenes.Add("waterfall").SetActive(false);
 				break;
 			case 2:
 				Scenes.Add("intro", typeof(bombtime));
@@ -135,6 +141,26 @@ public static class Scenes
 				Scenes.Add("diggerIcon", typeof(BoxCollider));
 				Scenes.Many(true, "wallCrane", "wallCrane2");
 				flow.tar2 = crane.transform;
+				Sprite forward = new Sprite { name = "joyForward" };
+				Sprite reverse = new Sprite { name = "joyReverse" };
+				foreach (string name in new string[] { "excavator1", "excavator2" })
+				{
+					GameObject machine = Scenes.Add(name, typeof(Animation), typeof(excavatormovement), typeof(CarController), typeof(Rotation));
+					machine.animation.clips["Take 001"] = 5f;
+					machine.GetComponent<excavatormovement>().joyForward = forward;
+					machine.GetComponent<excavatormovement>().joyReverse = reverse;
+				}
+				cam.AddComponent<VehicleController>().exc = new GameObject[] { Scenes.Obj("excavator1"), Scenes.Obj("excavator2") };
+				GameObject dumper = Scenes.Add("dumper", typeof(Rigidbody), typeof(CarController), typeof(Rotation));
+				dumper.rigidbody.isKinematic = true;
+				flow.changeTar = dumper.transform;
+				Scenes.Add("tyre1", typeof(tyrerotate)).transform.parent = dumper.transform;
+				Scenes.Add("tyre2", typeof(tyrerotate)).transform.parent = dumper.transform;
+				Scenes.Add("joystick", typeof(BoxCollider), typeof(SpriteRenderer));
+				Scenes.Many(true, "excavatorbody", "sandpar");
+				Scenes.Many(false, "dumperArrow", "excavatorinsand", "sandindumper", "fillAgainTextMesh");
+				// The brake button's wiring sends ApplyBreaks up to VehicleController.
+				Scenes.Add("brake").transform.parent = cam.transform;
 				break;
 		}
 	}

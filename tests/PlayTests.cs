@@ -137,7 +137,9 @@ public class PlayTests
 		Program.Do("tap joystick");
 		Assert.Equal("joyReverse", Host.Get<SpriteRenderer>("joystick").sprite.name);
 		Assert.Single(log.FindAll(l => l == "excavator1 plays Take 001"));
-		Program.Do("wait 5");
+		Program.Do("wait 2");
+		Assert.True(Host.Obj("excavatorbody").transform.rotation.eulerAngles.y > 10f);
+		Program.Do("wait 3");
 		Assert.Equal("joyForward", Host.Get<SpriteRenderer>("joystick").sprite.name);
 		Assert.True(Host.Obj("fillAgainTextMesh").activeSelf);
 		Assert.Equal(1f, Host.Obj("sandindumper").transform.localScale.y);

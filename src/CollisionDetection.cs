@@ -50,7 +50,7 @@ public class CollisionDetection : MonoBehaviour
 
 	void OnControllerColliderHit(ControllerColliderHit hit)
     {
-        if (hit.collider.tag == "bomb")
+        if (hit.collider.tag == "bomb" && finalparkingCounter == 0)
         {
 
             StartCoroutine("levelComp");
@@ -113,6 +113,9 @@ public class CollisionDetection : MonoBehaviour
     IEnumerator levelComp() 
     {
         
+        // Nonzero from the first hit on blocks the bomb and enemy branches from starting another
+        // completion.
+        finalparkingCounter = 1;
         // WaitForSeconds runs on scaled time, so if a fail sets timeScale to 0 during these 4
         // seconds, the reward and success dialog never arrive.
         yield return new WaitForSeconds(4);
@@ -120,8 +123,6 @@ public class CollisionDetection : MonoBehaviour
         PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
 	
         tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
-        // Nonzero blocks the enemy branch from starting another completion.
-        finalparkingCounter = 1;
         Time.timeScale = 0;
         GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
         controls.SetActive(false);

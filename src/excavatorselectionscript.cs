@@ -81,8 +81,8 @@ public class excavatorselectionscript : MonoBehaviour
 				excavatorselectionscript.sel = false;
 			}
 		}
-		// Always stores 1 each frame, whichever machine is shown.
-		PlayerPrefs.SetInt("choice", 1);
+		// Stores the machine on show each frame, counted from 0 as the levels' machines are.
+		PlayerPrefs.SetInt("choice", this.exnumber - 1);
 		Debug.Log("update");
 		if (this.exnumber == 1)
 		{

@@ -74,8 +74,8 @@ public class mainmenu : MonoBehaviour
 			{
 				AdNetwork.SendFeedbackMail();
 			}
-			// Off Android exitClassObject is null, so this call throws there.
-			if (this.hit.collider.name == "exit")
+			// Off Android exitClassObject is null, so the exit button works on Android only.
+			if (this.hit.collider.name == "exit" && Application.platform == RuntimePlatform.Android)
 			{
                 this.exitClassObject.Call("ShowExitDialog", new object[0]);
 			}

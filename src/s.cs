@@ -7,10 +7,14 @@ public class s : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Calls Play every frame, which restarts the clip before it can finish.
+	/// Plays the clip whenever it is not already playing, so it plays through.
 	/// </summary>
 	private void Update()
 	{
-        (base.transform.GetComponent(typeof(AudioSource)) as AudioSource).Play();
+		AudioSource source = base.transform.GetComponent(typeof(AudioSource)) as AudioSource;
+		if (!source.isPlaying)
+		{
+			source.Play();
+		}
 	}
 }

@@ -74,13 +74,14 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData(0, "wait 0")]
-	[InlineData(2500, "tap left")]
-	public void SelectingAnOpenMachineLoadsTheNextScene(int cash, string page)
+	[InlineData(0, "wait 0", 0)]
+	[InlineData(2500, "tap left", 1)]
+	public void SelectingAnOpenMachineLoadsTheNextScene(int cash, string page, int choice)
 	{
 		PlayerPrefs.SetInt("myCash", cash);
 		Host.Play(2, "wait 0.1", page, "wait 0.1", "tap select", "wait 0.1");
 		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal(choice, PlayerPrefs.GetInt("choice"));
 	}
 
 	[Fact]

@@ -42,6 +42,18 @@ public class PlayTests
 	}
 
 	[Theory]
+	[InlineData("bomb")]
+	[InlineData("enemy")]
+	public void HitsInOneFrameCompleteTheLevelOnce(string other)
+	{
+		Host.Begin(3);
+		Host.Obj("player").SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = Host.Get<Collider>(other) });
+		Program.Do("touch player " + other);
+		Program.Do("wait 4.1");
+		PlayTests.AssertLevelWon(100);
+	}
+
+	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
 	public void EnemyIsIgnoredWhilePausedOrAfterTheWin(bool won)
@@ -180,10 +192,11 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void SoundPlays()
+	public void SoundPlaysThrough()
 	{
-		Host.Play(4);
+		List<string> log = Host.Play(4, "wait 1");
 		Assert.True(Host.Get<AudioSource>("s").isPlaying);
+		Assert.Single(log.FindAll(l => l == "s plays its audio"));
 	}
 
 	[Fact]

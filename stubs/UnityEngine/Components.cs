@@ -1,5 +1,5 @@
 // Plain stand-in for the Unity 4 components and assets that the game's scripts use: state only,
-// no rendering, sound or physics. An animation prints what it plays.
+// no rendering, sound or physics. An animation or an audio source prints what it plays.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -86,6 +86,7 @@ namespace UnityEngine
 
 		public void Play()
 		{
+			Debug.Log(this.name + " plays its audio");
 			this.isPlaying = true;
 		}
 	}

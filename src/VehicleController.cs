@@ -17,7 +17,7 @@ public class VehicleController : MonoBehaviour
 	{
 		// Inactive machines are switched off before the first frame so only the chosen one shows.
 		this.ActiveExc();
-        (GetComponent(typeof(AudioListener)) as AudioListener).enabled = true;
+		GetComponent<AudioListener>().enabled = true;
 	}
 			
 	public void ActiveExc()
@@ -46,15 +46,15 @@ public class VehicleController : MonoBehaviour
 		{
 			if (i != PlayerPrefs.GetInt("choice"))
 			{
-                (this.exc[i].GetComponent(typeof(CarController)) as CarController).enabled = false;
-                (this.exc[i].GetComponent(typeof(Rotation)) as Rotation).enabled = false;
+				this.exc[i].GetComponent<CarController>().enabled = false;
+				this.exc[i].GetComponent<Rotation>().enabled = false;
 			}
 		}
 		this.dumper.rigidbody.isKinematic = false;
-        (this.dumper.GetComponent(typeof(CarController)) as CarController).enabled = true;
+		this.dumper.GetComponent<CarController>().enabled = true;
 		// Default runs after the controller is enabled so the dumper starts from its reset state.
 		this.dumper.GetComponent<CarController>().Default();
-        (this.dumper.GetComponent(typeof(Rotation)) as Rotation).enabled = true;
+		this.dumper.GetComponent<Rotation>().enabled = true;
 	}
 
 	/// <summary>

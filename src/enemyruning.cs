@@ -22,18 +22,18 @@ public class enemyruning : MonoBehaviour
 	/// </summary>
 	private IEnumerator girlplayer()
 	{
-        (GameObject.FindWithTag("door").GetComponent(typeof(Animation)) as Animation).enabled = true;
+		GameObject.FindWithTag("door").GetComponent<Animation>().enabled = true;
 		yield return new WaitForSeconds(1.5f);
-        (gangster.GetComponent(typeof(Animation)) as Animation).enabled = true;
-        (gangster.GetComponent(typeof(CharterScript1)) as CharterScript1).enabled = true;
-        (police.GetComponent(typeof(Animation)) as Animation).enabled = true;
-        (police.GetComponent(typeof(CharterScript1)) as CharterScript1).enabled = true;
+		gangster.GetComponent<Animation>().enabled = true;
+		gangster.GetComponent<CharterScript1>().enabled = true;
+		police.GetComponent<Animation>().enabled = true;
+		police.GetComponent<CharterScript1>().enabled = true;
 		yield return new WaitForSeconds(5f);
 		this.gangster.SetActive(false);
 		this.police.SetActive(false);
-        (GameObject.FindWithTag("MainCamera").GetComponent(typeof(LevelStart)) as LevelStart).enabled = true;
-        (GameObject.FindWithTag("MainCamera").GetComponent(typeof(TimeController)) as TimeController).enabled = false;
-        (GameObject.FindWithTag("enemy").GetComponent(typeof(CharterScript1)) as CharterScript1).enabled = false;
+		GameObject.FindWithTag("MainCamera").GetComponent<LevelStart>().enabled = true;
+		GameObject.FindWithTag("MainCamera").GetComponent<TimeController>().enabled = false;
+		GameObject.FindWithTag("enemy").GetComponent<CharterScript1>().enabled = false;
 		yield break;
 	}
 }

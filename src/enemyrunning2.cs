@@ -21,23 +21,23 @@ public class enemyrunning2 : MonoBehaviour
 	/// </summary>
 	private IEnumerator girlplayer()
 	{
-        (this.van.GetComponent(typeof(CharterScript)) as CharterScript).enabled = true;
+		this.van.GetComponent<CharterScript>().enabled = true;
 		yield return new WaitForSeconds(1.8f);
-        (GameObject.FindWithTag("vandoor").GetComponent(typeof(Animation)) as Animation).enabled = true;
+		GameObject.FindWithTag("vandoor").GetComponent<Animation>().enabled = true;
 		yield return new WaitForSeconds(0.8f);
-        (this.gangster.GetComponent(typeof(Animation)) as Animation).enabled = true;
+		this.gangster.GetComponent<Animation>().enabled = true;
 		// Detached so he stops moving with the van once he runs on his own.
 		this.gangster.transform.parent = null;
-        (this.gangster.GetComponent(typeof(CharterScript1)) as CharterScript1).enabled = true;
+		this.gangster.GetComponent<CharterScript1>().enabled = true;
 		yield return new WaitForSeconds(2f);
-        (this.van.GetComponent(typeof(CharterScript)) as CharterScript).enabled = false;
+		this.van.GetComponent<CharterScript>().enabled = false;
 		yield return new WaitForSeconds(5f);
-        (this.gangster.GetComponent(typeof(Animation)) as Animation).enabled = false;
-        (this.gangster.GetComponent(typeof(CharterScript1)) as CharterScript1).enabled = false;
+		this.gangster.GetComponent<Animation>().enabled = false;
+		this.gangster.GetComponent<CharterScript1>().enabled = false;
 		this.gangster.SetActive(false);
-        (GameObject.FindWithTag("MainCamera").GetComponent(typeof(LevelStart)) as LevelStart).enabled = true;
-        (GameObject.FindWithTag("MainCamera").GetComponent(typeof(TimeController)) as TimeController).enabled = false;
-        (GameObject.FindWithTag("enemy").GetComponent(typeof(CharterScript1)) as CharterScript1).enabled = false;
+		GameObject.FindWithTag("MainCamera").GetComponent<LevelStart>().enabled = true;
+		GameObject.FindWithTag("MainCamera").GetComponent<TimeController>().enabled = false;
+		GameObject.FindWithTag("enemy").GetComponent<CharterScript1>().enabled = false;
 		yield break;
 	}
 }

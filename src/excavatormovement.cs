@@ -127,7 +127,7 @@ public class excavatormovement : MonoBehaviour
 			this.fillAgainTextMesh.SetActive(false);
 			Debug.Log("new " + this.hit.collider.gameObject.name);
 			this.status = !this.status;
-            (this.hit.collider.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = this.joyReverse;
+			this.hit.collider.gameObject.GetComponent<SpriteRenderer>().sprite = this.joyReverse;
 			this.isjoystickup = !this.isjoystickup;
 			this.isJoyStickPressed = true;
 			base.animation.Play("Take 001");
@@ -143,7 +143,7 @@ public class excavatormovement : MonoBehaviour
 	{
 		yield return new WaitForSeconds(t);
 		this.isJoyStickPressed = false;
-        (this.joystick.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = this.joyForward;
+		this.joystick.GetComponent<SpriteRenderer>().sprite = this.joyForward;
 		// Equality, not greater-or-equal, so the switch happens on exactly that press.
 		if (this.Counter == this.howManyTimesPick)
 		{

@@ -88,7 +88,7 @@ public class mainmenu : MonoBehaviour
 	private IEnumerator changecolor(GameObject gob)
 	{
 		yield return new WaitForSeconds(0.2f);
-        (gob.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = Color.white;
+		gob.GetComponent<SpriteRenderer>().color = Color.white;
 		yield break;
 	}
 }

@@ -29,7 +29,7 @@ public class pizaboywalk : MonoBehaviour
 		// Destroy takes effect at end of frame, so the lines below still run.
 		UnityEngine.Object.Destroy(base.transform.gameObject);
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar2");
-        (GameObject.FindWithTag("Player").GetComponent(typeof(Rotation)) as Rotation).enabled = true;
+		GameObject.FindWithTag("Player").GetComponent<Rotation>().enabled = true;
 		this.gamecontrols.SetActive(true);
 		yield break;
 	}

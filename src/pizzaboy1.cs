@@ -28,7 +28,7 @@ public class pizzaboy1 : MonoBehaviour
 		yield return new WaitForSeconds(10.7f);
 		this.pizzaboyBox.SetActive(false);
 		this.pizza.SetActive(true);
-        (this.animationBaba.GetComponent(typeof(Animation)) as Animation).Play("idlebaba");
+		this.animationBaba.GetComponent<Animation>().Play("idlebaba");
 		yield return new WaitForSeconds(10.7f);
 		UnityEngine.Object.Destroy(base.transform.gameObject);
 		yield break;

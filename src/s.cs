@@ -11,7 +11,7 @@ public class s : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		AudioSource source = base.transform.GetComponent(typeof(AudioSource)) as AudioSource;
+		AudioSource source = GetComponent<AudioSource>();
 		if (!source.isPlaying)
 		{
 			source.Play();

@@ -12,7 +12,7 @@ public class shift : MonoBehaviour
 		this.materials = new Material[11];
 		for (int i = 0; i < this.materials.Length; i++)
 		{
-            this.materials[i] = (this.t.transform.GetComponent(typeof(Renderer)) as Renderer).materials[i];
+			this.materials[i] = this.t.GetComponent<Renderer>().materials[i];
 		}
 	}
 

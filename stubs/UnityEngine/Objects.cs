@@ -145,11 +145,6 @@ namespace UnityEngine
 		{
 			return this.gameObject.GetComponent<T>();
 		}
-
-		public Component GetComponent(Type type)
-		{
-			return this.gameObject.GetComponent(type);
-		}
 	}
 
 	/// <summary>

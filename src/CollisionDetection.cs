@@ -54,7 +54,7 @@ public class CollisionDetection : MonoBehaviour
         {
 
             StartCoroutine("levelComp");
-            gameObject.transform.gameObject.animation.Play("sit");
+            animation.Play("sit");
 
         }
 
@@ -67,7 +67,7 @@ public class CollisionDetection : MonoBehaviour
                 StartCoroutine("levelComp");
                 hit.collider.gameObject.GetComponent<CharterScript1>().enabled = false;
                 transform.LookAt(hit.collider.transform);
-                gameObject.transform.gameObject.animation.Play("jump");
+                animation.Play("jump");
                 hit.collider.gameObject.animation.Play("death");
             }
 

@@ -17,6 +17,5 @@ public class bombtime : MonoBehaviour
 		// LevelStart2 is enabled on the main camera 3 seconds after this object starts.
 		yield return new WaitForSeconds(3f);
 		GameObject.FindWithTag("MainCamera").GetComponent<LevelStart2>().enabled = true;
-		yield break;
 	}
 }

@@ -34,6 +34,5 @@ public class enemyruning : MonoBehaviour
 		GameObject.FindWithTag("MainCamera").GetComponent<LevelStart>().enabled = true;
 		GameObject.FindWithTag("MainCamera").GetComponent<TimeController>().enabled = false;
 		GameObject.FindWithTag("enemy").GetComponent<CharterScript1>().enabled = false;
-		yield break;
 	}
 }

@@ -38,6 +38,5 @@ public class enemyrunning2 : MonoBehaviour
 		GameObject.FindWithTag("MainCamera").GetComponent<LevelStart>().enabled = true;
 		GameObject.FindWithTag("MainCamera").GetComponent<TimeController>().enabled = false;
 		GameObject.FindWithTag("enemy").GetComponent<CharterScript1>().enabled = false;
-		yield break;
 	}
 }

@@ -97,7 +97,7 @@ public class excavatormovement : MonoBehaviour
 		{
 			this.excavatorinsand.SetActive(true);
 			this.yamount += 0.005f;
-			if ((double)this.yamount > 0.69)
+			if (this.yamount > 0.69)
 			{
 				// Sand is added to the dumper only from the second press on, and only once per
 				// swing.
@@ -159,6 +159,5 @@ public class excavatormovement : MonoBehaviour
 			this.fillAgainTextMesh.SetActive(true);
 			this.dumped = false;
 		}
-		yield break;
 	}
 }

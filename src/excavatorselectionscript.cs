@@ -111,7 +111,7 @@ public class excavatorselectionscript : MonoBehaviour
 			// 2.
 			if (this.hit.collider.gameObject == this.left)
 			{
-				Debug.Log("left click" + excavatorselectionscript.bus + string.Empty);
+				Debug.Log("left click" + excavatorselectionscript.bus);
 				if (this.exnumber < 2)
 				{
 					this.exnumber++;
@@ -119,7 +119,7 @@ public class excavatorselectionscript : MonoBehaviour
 			}
 			if (this.hit.collider.gameObject == this.right && this.exnumber > 1)
 			{
-				Debug.Log("rite click" + excavatorselectionscript.bus + string.Empty);
+				Debug.Log("rite click" + excavatorselectionscript.bus);
 				this.exnumber--;
 			}
 			// Select is found by collider name and only loads the next scene while sel is true.

@@ -89,6 +89,5 @@ public class mainmenu : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2f);
 		gob.GetComponent<SpriteRenderer>().color = Color.white;
-		yield break;
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -27,10 +26,9 @@ public class pizaboywalk : MonoBehaviour
 			yield return new WaitForSeconds(8f);
 		}
 		// Destroy takes effect at end of frame, so the lines below still run.
-		UnityEngine.Object.Destroy(base.transform.gameObject);
+		Destroy(gameObject);
 		GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar2");
 		GameObject.FindWithTag("Player").GetComponent<Rotation>().enabled = true;
 		this.gamecontrols.SetActive(true);
-		yield break;
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -30,7 +29,6 @@ public class pizzaboy1 : MonoBehaviour
 		this.pizza.SetActive(true);
 		this.animationBaba.GetComponent<Animation>().Play("idlebaba");
 		yield return new WaitForSeconds(10.7f);
-		UnityEngine.Object.Destroy(base.transform.gameObject);
-		yield break;
+		Destroy(gameObject);
 	}
 }

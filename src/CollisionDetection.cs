@@ -3,7 +3,7 @@ using System.Collections;
 
 public class CollisionDetection : MonoBehaviour
 {
-    private static bool val = false;
+    private static bool vehicleHandedOff = false;
     public GameObject controls;
     public GameObject backpart;
 
@@ -31,7 +31,7 @@ public class CollisionDetection : MonoBehaviour
     /// </summary>
     void Start()
     {
-        val = false;
+        vehicleHandedOff = false;
         val2 = false;
 
         parkingCounter = 0;
@@ -78,9 +78,9 @@ public class CollisionDetection : MonoBehaviour
             Debug.Log(hit.collider.name);
 		    
            // The hand-off to the vehicle runs once per scene load, on the first destination hit.
-           if(!val)
+           if(!vehicleHandedOff)
 		   {
-                val = true;
+                vehicleHandedOff = true;
                 controls.SetActive(false);
                 backpart.SetActive(false);
                 transform.rotation = parkingRef2.transform.rotation;

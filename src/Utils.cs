@@ -8,8 +8,8 @@ public class Utils
 	/// </summary>
 	public static float getX(float valX)
 	{
-		float num = valX / 800f * 100f;
-		return num / 100f * Screen.width;
+		float percent = valX / 800f * 100f;
+		return percent / 100f * Screen.width;
 	}
 
 	/// <summary>
@@ -17,8 +17,8 @@ public class Utils
 	/// </summary>
 	public static float getY(float valY)
 	{
-		float num = valY / 480f * 100f;
-		return num / 100f * Screen.height;
+		float percent = valY / 480f * 100f;
+		return percent / 100f * Screen.height;
 	}
 
 	public bool isBackKeyPressed()
@@ -31,13 +31,13 @@ public class Utils
 	/// </summary>
 	public static float percX(float valX)
 	{
-		float num = valX / 800f * 100f;
-		return num / 100f * Screen.width;
+		float percent = valX / 800f * 100f;
+		return percent / 100f * Screen.width;
 	}
 
 	public static float percY(float valY)
 	{
-		float num = valY / 480f * 100f;
-		return num / 100f * Screen.height;
+		float percent = valY / 480f * 100f;
+		return percent / 100f * Screen.height;
 	}
 }

@@ -9,7 +9,7 @@ public class enemyruning : MonoBehaviour
 
 	private void Start()
 	{
-		base.StartCoroutine("girlplayer");
+		base.StartCoroutine("chase");
 	}
 
 	private void Update()
@@ -20,7 +20,7 @@ public class enemyruning : MonoBehaviour
 	/// Door opens, both characters run 1.5 seconds later, then after 5 more seconds they are hidden
 	/// and play begins.
 	/// </summary>
-	private IEnumerator girlplayer()
+	private IEnumerator chase()
 	{
 		GameObject.FindWithTag("door").GetComponent<Animation>().enabled = true;
 		yield return new WaitForSeconds(1.5f);

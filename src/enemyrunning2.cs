@@ -9,7 +9,7 @@ public class enemyrunning2 : MonoBehaviour
 
 	private void Start()
 	{
-		base.StartCoroutine("girlplayer");
+		base.StartCoroutine("chase");
 	}
 
 	private void Update()
@@ -19,7 +19,7 @@ public class enemyrunning2 : MonoBehaviour
 	/// <summary>
 	/// Van drives for 1.8 seconds, its door opens, and after 0.8 seconds more the gangster runs.
 	/// </summary>
-	private IEnumerator girlplayer()
+	private IEnumerator chase()
 	{
 		this.van.GetComponent<CharterScript>().enabled = true;
 		yield return new WaitForSeconds(1.8f);

@@ -53,7 +53,7 @@ public class excavatormovement : MonoBehaviour
 	/// <summary>
 	/// Indexed by scene number, so a scene index past 17 throws in Start.
 	/// </summary>
-	private int[] pictimeCal = new int[]
+	private int[] picksPerLevel = new int[]
 	{
 		0,
 		0,
@@ -82,7 +82,7 @@ public class excavatormovement : MonoBehaviour
 			this.sandpar.SetActive(false);
 		}
 		// Scenes 0 to 2 need zero picks, which Counter never equals after its first increment.
-		this.howManyTimesPick = this.pictimeCal[Application.loadedLevel];
+		this.howManyTimesPick = this.picksPerLevel[Application.loadedLevel];
 		this.fillAgainTextMeshPos = this.fillAgainTextMesh.transform.localPosition;
 		this.yamount = 0f;
 		this.isjoystickup = true;

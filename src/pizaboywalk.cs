@@ -7,14 +7,14 @@ public class pizaboywalk : MonoBehaviour
 
 	private void Start()
 	{
-		base.StartCoroutine("abc");
+		base.StartCoroutine("walk");
 	}
 
 	private void Update()
 	{
 	}
 
-	private IEnumerator abc()
+	private IEnumerator walk()
 	{
 		// These scenes skip the 8-second walk almost at once.
 		if (Application.loadedLevel == 4 || Application.loadedLevel == 7 || Application.loadedLevel == 11 || Application.loadedLevel == 14 || Application.loadedLevel == 17)

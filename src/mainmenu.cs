@@ -45,8 +45,8 @@ public class mainmenu : MonoBehaviour
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			this.exitClass = new AndroidJavaClass("com.unity.exitdialog.MainActivity");
-            this.exitClassObject = this.exitClass.CallStatic<AndroidJavaObject>("instance", new object[0]);
-            this.exitClassObject.Call("CreateExitDialog", new object[0]);
+			this.exitClassObject = this.exitClass.CallStatic<AndroidJavaObject>("instance");
+			this.exitClassObject.Call("CreateExitDialog");
 		}
 	}
 
@@ -55,7 +55,7 @@ public class mainmenu : MonoBehaviour
 		if (Input.GetKeyUp(KeyCode.Escape) && Application.platform == RuntimePlatform.Android)
 		{
 			AdMob.showInterstitial();
-            this.exitClassObject.Call("ShowExitDialog", new object[0]);
+			this.exitClassObject.Call("ShowExitDialog");
 		}
 		this.ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if (Physics.Raycast(this.ray, out this.hit) && Input.GetMouseButtonDown(0))
@@ -77,7 +77,7 @@ public class mainmenu : MonoBehaviour
 			// Off Android exitClassObject is null, so the exit button works on Android only.
 			if (this.hit.collider.name == "exit" && Application.platform == RuntimePlatform.Android)
 			{
-                this.exitClassObject.Call("ShowExitDialog", new object[0]);
+				this.exitClassObject.Call("ShowExitDialog");
 			}
 		}
 	}
